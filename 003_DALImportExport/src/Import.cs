@@ -26,24 +26,24 @@ namespace DAL.ImportExport
 		{
 			// Each item type maps to the handler that reads its fixed-width fields. ImportThread
 			// looks up the handler by the current ItemTyp.
-			ImportMethods[ImportExportItemTyp.Konstanten]=new ImportMethod(Import_Konstante);
-			ImportMethods[ImportExportItemTyp.Kontakt]=new ImportMethod(Import_Kontakt);
-			ImportMethods[ImportExportItemTyp.Kundendaten]=new ImportMethod(Import_Kundenzusatzdaten);
-			ImportMethods[ImportExportItemTyp.Lieferantendaten]=new ImportMethod(Import_Lieferantenzusatzdaten);
-			ImportMethods[ImportExportItemTyp.Vertreterprovision]=new ImportMethod(Import_Vertreterprovision);
+			ImportMethods[ImportExportItemTyp.Konstantenliste]=new ImportMethod(Import_Konstante);
+			ImportMethods[ImportExportItemTyp.Adressliste]=new ImportMethod(Import_Kontakt);
+			ImportMethods[ImportExportItemTyp.Kundenzusatzdaten]=new ImportMethod(Import_Kundenzusatzdaten);
+			ImportMethods[ImportExportItemTyp.Lieferantenzusatzdaten]=new ImportMethod(Import_Lieferantenzusatzdaten);
+			ImportMethods[ImportExportItemTyp.Vertreterprovisionen]=new ImportMethod(Import_Vertreterprovision);
 			ImportMethods[ImportExportItemTyp.Rechnungsanschrift]=new ImportMethod(Import_Rechnungsanschrift);
 			ImportMethods[ImportExportItemTyp.Kundeninfo]=new ImportMethod(Import_Kundeninfo);
 			ImportMethods[ImportExportItemTyp.Artikel]=new ImportMethod(Import_Artikel);
 			ImportMethods[ImportExportItemTyp.Artikelzusatzdaten]=new ImportMethod(Import_ArtikelZusatzdaten);
-			ImportMethods[ImportExportItemTyp.Einkaufspreis]=new ImportMethod(Import_ArtikelEinkaufspreis);
-			ImportMethods[ImportExportItemTyp.Preisliste]=new ImportMethod(Import_ArtikelPreisliste);
-			ImportMethods[ImportExportItemTyp.Einkaufskondition]=new ImportMethod(Import_Einkaufskondition);
-			ImportMethods[ImportExportItemTyp.Verkaufskondition]=new ImportMethod(Import_Verkaufskondition);
+			ImportMethods[ImportExportItemTyp.Einstandspreise]=new ImportMethod(Import_ArtikelEinkaufspreis);
+			ImportMethods[ImportExportItemTyp.Preise]=new ImportMethod(Import_ArtikelPreisliste);
+			ImportMethods[ImportExportItemTyp.Einkaufskonditionen]=new ImportMethod(Import_Einkaufskondition);
+			ImportMethods[ImportExportItemTyp.Verkaufskonditionen]=new ImportMethod(Import_Verkaufskondition);
 			ImportMethods[ImportExportItemTyp.Artikelbatchnummer]=new ImportMethod(Import_ArtikelBatchnummer);
 			ImportMethods[ImportExportItemTyp.Artikelstaffelpreise]=new ImportMethod(Import_Artikelstaffelpreise);
 			ImportMethods[ImportExportItemTyp.Artikelfremdsprache]=new ImportMethod(Import_Artikelfremdsprache);
-			ImportMethods[ImportExportItemTyp.Textbaustein]=new ImportMethod(Import_Textbaustein);
-			ImportMethods[ImportExportItemTyp.Aktivität]=new ImportMethod(Import_Aktivität);
+			ImportMethods[ImportExportItemTyp.Saetze]=new ImportMethod(Import_Textbaustein);
+			ImportMethods[ImportExportItemTyp.Aktivitaet]=new ImportMethod(Import_Aktivität);
 		}
 
 		private int ExecuteImportCommand(IDbCommand cmd,ImportLine CurrentImportLine)
@@ -961,7 +961,7 @@ namespace DAL.ImportExport
 		public void ImportThread()
 		{
 			OpenLogFile();
-			StreamWriter swIgnoredRows=new StreamWriter("c:\\Mist\\log.log");
+			StreamWriter swIgnoredRows=new StreamWriter(System.IO.Path.Combine(Path,"log.log"));
 			// The log file is opened at the start of the thread. The line handlers only run after
 			// this.
 			WriteLogMessage("Import von "+ItemTyp.ToString());
@@ -1007,6 +1007,7 @@ namespace DAL.ImportExport
 					// writer, so the two files can be matched line by line.
 					swLog.WriteLine(ie.ImportLine.Line);
 					swIgnoredRows.WriteLine(ie.Description);
+					((ArrayList)ImportExceptions[ItemTyp]).Add(ie);
 					
 					// A failed line still fires a status event, so the progress display advances
 					// by one record either way.

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DAL.Common.Forms;
 using DAL.Masterdaten;
 using DAL;
+using Common = DAL.Common;
 
 namespace GalleLin
 {
@@ -28,6 +29,7 @@ namespace GalleLin
             // exactly, including its namespace prefix, and the Load then fails; renaming the
             // embedded XML files requires changing these names.
             this.OutlookBarXML.Load(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(XMLOutlookFile));
+            base.ComboBoxFirma.SelectedIndexChanged += new EventHandler(ChangeFirma);
         }
 
         protected override String GetSecurity(ApplicationBase.ApplicationControls ac)

@@ -14,6 +14,9 @@ namespace DAL.Konstante
         AuftragsBezeichnungAnzeigen = 102,
         InventurMenge0 = 103,
         DatenEinlesenAb = 104,
-        PositionsPreisNichtNeuBerechnen = 105
+        PositionsPreisNichtNeuBerechnen = 105,
+        Diverses = 106,
+        Textbaustein = 107,
+        OrgaPath = 108
     }
 }

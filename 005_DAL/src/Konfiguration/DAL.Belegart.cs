@@ -1,0 +1,12 @@
+namespace DAL.Konfiguration
+{
+    /// <summary>
+    /// Kind of a printed document.
+    /// </summary>
+    public enum Belegart
+    {
+        Angebot,
+        Rechnung,
+        Bestellung
+    }
+}
