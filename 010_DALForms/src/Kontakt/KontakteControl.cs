@@ -39,11 +39,26 @@ namespace DAL.Kontakt.Forms
 
         #region Methoden
 
+        /// <summary>
+        /// Reloads the addresses; the selected one stays selected.
+        /// </summary>
         public override void InitViewLists()
         {
+            KontakteItemView Auswahl = ListBoxAdressen.SelectedItem as KontakteItemView;
             ListBoxAdressen.Items.Clear();
             using (IDataReader r = _FirmenDaten.Befehl("SELECT Nummer, MatchCode, Zuname, Vorname FROM $ADRESSEN$ WHERE Gelöscht = 0 ORDER BY Nummer").ExecuteReader())
                 while (r.Read()) ListBoxAdressen.Items.Add(new KontakteItemView(r));
+            if (Auswahl != null) Auswählen(Auswahl.Nummer);
+        }
+
+        private void Auswählen(int Nummer)
+        {
+            foreach (KontakteItemView k in ListBoxAdressen.Items)
+            {
+                if (k.Nummer != Nummer) continue;
+                ListBoxAdressen.SelectedItem = k;
+                break;
+            }
         }
 
         private void ListBoxAdressen_SelectedIndexChanged(object sender, EventArgs e)
@@ -60,12 +75,7 @@ namespace DAL.Kontakt.Forms
             AktivitätItemView a = sender as AktivitätItemView;
             if (a == null) return;
             if (ListBoxAdressen.Items.Count == 0) InitViewLists();
-            foreach (KontakteItemView k in ListBoxAdressen.Items)
-            {
-                if (k.Nummer != a.Kontakt) continue;
-                ListBoxAdressen.SelectedItem = k;
-                break;
-            }
+            Auswählen(a.Kontakt);
         }
 
         #endregion
