@@ -35,7 +35,9 @@ namespace DAL.Common.Reports
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            Rectangle r = e.MarginBounds;
+            // Drawn in points, the bounds given in hundredths of an inch.
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            RectangleF r = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
             using (Font f = new Font(FontFamily.GenericSansSerif, 10F))
             using (Font fett = new Font(FontFamily.GenericSansSerif, 12F, FontStyle.Bold))
             {
