@@ -1,25 +1,353 @@
 -- Tabellen einer Firma; $NAME$ steht für den Tabellennamen der Firma.
 CREATE TABLE IF NOT EXISTS $KONSTANTEN$ (
-    Kennung TEXT NOT NULL,
-    Nummer INT NOT NULL,
+    Kennung TEXT NOT NULL DEFAULT '',
+    Nummer INT NOT NULL DEFAULT 0,
     Bezeichnung TEXT NOT NULL DEFAULT '',
     Wert TEXT NOT NULL DEFAULT '',
-    Steuerkonstante INT NOT NULL DEFAULT 0,
-    PRIMARY KEY (Kennung, Nummer)
+    Steuerkonstante INT NOT NULL DEFAULT 0
 );
 CREATE TABLE IF NOT EXISTS $ADRESSEN$ (
-    Nummer INT PRIMARY KEY,
+    Nummer INT NOT NULL DEFAULT 0,
     MatchCode TEXT NOT NULL DEFAULT '',
+    Titel TEXT NOT NULL DEFAULT '',
+    Anrede TEXT NOT NULL DEFAULT '',
     Zuname TEXT NOT NULL DEFAULT '',
     Vorname TEXT NOT NULL DEFAULT '',
-    Gelöscht INT NOT NULL DEFAULT 0
+    Strasse TEXT NOT NULL DEFAULT '',
+    Land TEXT NOT NULL DEFAULT '',
+    PLZ TEXT NOT NULL DEFAULT '',
+    Ort TEXT NOT NULL DEFAULT '',
+    Name2 TEXT NOT NULL DEFAULT '',
+    Name3 TEXT NOT NULL DEFAULT '',
+    Telefon TEXT NOT NULL DEFAULT '',
+    Telefon2 TEXT NOT NULL DEFAULT '',
+    Mobiltelefon TEXT NOT NULL DEFAULT '',
+    Fax TEXT NOT NULL DEFAULT '',
+    eMail TEXT NOT NULL DEFAULT '',
+    Homepage TEXT NOT NULL DEFAULT '',
+    PersönlicheAnrede TEXT NOT NULL DEFAULT '',
+    Gruppe TEXT NOT NULL DEFAULT '',
+    Art TEXT NOT NULL DEFAULT '',
+    Gelöscht INT NOT NULL DEFAULT 0,
+    WerbeCodes TEXT NOT NULL DEFAULT '',
+    WichtigeBemerkung INT NOT NULL DEFAULT 0,
+    FibuKZ INT NOT NULL DEFAULT 0,
+    Bemerkung TEXT NOT NULL DEFAULT ''
+);
+CREATE TABLE IF NOT EXISTS $KUNDENZUSATZDATEN$ (
+    Kundennummer INT,
+    Preisliste INT,
+    Branche INT,
+    Kundengruppe INT,
+    Verkaufsgebiet INT,
+    Versandart INT,
+    Lieferbedingung INT,
+    Zahlungsbedingung INT,
+    Währung INT,
+    Anzahl_Rechnungen INT,
+    Anzahl_Auftragsbest INT,
+    Anzahl_Lieferscheine INT,
+    Anzahl_Angebote INT,
+    Vertreter1 INT,
+    Vertreter2 INT,
+    VerrechnungskontoFIBU INT,
+    Sprache INT,
+    UID_NR TEXT,
+    Bankverbindungstext INT,
+    BLZ INT,
+    Konto TEXT,
+    Kreditlimit INT,
+    Rechnungsart INT,
+    Erlöskontogruppe INT,
+    Umsatzsteuergruppe INT,
+    Umsatzsteuerbefreiungstext INT,
+    Pfandberechnen INT,
+    HogastMNR INT,
+    HogastGLN TEXT,
+    BN_Preis INT,
+    FASteuernummer TEXT,
+    Abgabenkonto TEXT,
+    Vollmacht TEXT
+);
+CREATE TABLE IF NOT EXISTS $LIEFERANTENZUSATZDATEN$ (
+    Lieferantennummer INT,
+    Preisliste INT,
+    Branche INT,
+    Lieferantengruppe INT,
+    Versandart INT,
+    Lieferbedingung INT,
+    Zahlungsbedingung INT,
+    Währung INT,
+    VerrechnungskontoFIBU INT,
+    Sprache INT,
+    AnzahlBestellformulare INT,
+    Kundennummer TEXT,
+    Wareneinkaufskontogruppe INT,
+    Umsatzsteuergruppe INT
+);
+CREATE TABLE IF NOT EXISTS $RECHNUNGSANSCHRIFTEN$ (
+    Kundennummer INT,
+    Anschriftnummer INT,
+    Anrede TEXT,
+    Zuname TEXT,
+    Vorname TEXT,
+    Name2 TEXT,
+    Name3 TEXT,
+    Strasse TEXT,
+    Land TEXT,
+    PLZ TEXT,
+    Ort TEXT,
+    UID_Nr TEXT
+);
+CREATE TABLE IF NOT EXISTS $KUNDENINFO$ (
+    Kundennummer INT,
+    Rechnungsnummer INT,
+    Rechnungsdatum TIMESTAMP,
+    Menge DOUBLE PRECISION,
+    Währung INT,
+    Einzelpreis DOUBLE PRECISION,
+    Positionswert DOUBLE PRECISION,
+    Lieferscheinnummer INT,
+    Positionsnummer INT,
+    Artikelnummer TEXT,
+    Garantie INT,
+    Konditionenrabatt DOUBLE PRECISION,
+    Sonderrabatt DOUBLE PRECISION,
+    Auftragsart INT,
+    Rechnungsart INT,
+    Bezeichnung TEXT
 );
 CREATE TABLE IF NOT EXISTS $AKTIVITAETEN$ (
-    Termin TIMESTAMP,
+    ErfassungsDatum TIMESTAMP,
     Beschreibung TEXT NOT NULL DEFAULT '',
-    Kontakt INT,
+    Termin TIMESTAMP,
+    Bemerkung TEXT NOT NULL DEFAULT '',
+    Status INT NOT NULL DEFAULT 0,
+    Erfasser INT NOT NULL DEFAULT 0,
     Verantwortlicher INT NOT NULL DEFAULT 0,
-    Status INT NOT NULL DEFAULT 0
+    Kontakt INT
+);
+CREATE TABLE IF NOT EXISTS $TEXTBAUSTEINE$ (
+    Kennung TEXT,
+    Nummer INT,
+    Warengruppe INT,
+    Umsatzsteuerschlüssel INT,
+    Erlöskonto INT,
+    Mengeneinheit INT,
+    Bezeichnung TEXT,
+    Text TEXT
+);
+CREATE TABLE IF NOT EXISTS $ARTIKEL$ (
+    Artikelnummer TEXT,
+    MatchCode TEXT,
+    Teilenummer TEXT,
+    Siehenummer TEXT,
+    Bezeichnung TEXT,
+    Kassabezeichnung TEXT,
+    Warengruppe INT,
+    Lager INT,
+    Lagerplatz TEXT,
+    Verpackungsmenge DOUBLE PRECISION,
+    VerpackungsmengeEinheit INT,
+    Nachkommastellen INT,
+    Rabatt INT,
+    Verkaufspreis DOUBLE PRECISION,
+    Verkaufspreisdatum TIMESTAMP,
+    Verrechnungsmenge DOUBLE PRECISION,
+    VerrechnungsmengeEinheit INT,
+    Umsatzsteuerschlüssel INT,
+    Erlöskonto INT,
+    Hersteller INT,
+    Lagerartikel INT,
+    Teillieferung INT,
+    Rückstand INT,
+    Seriennummer INT,
+    Etikettendruck INT,
+    Etikettenformular INT,
+    BN_Verkaufspreis INT,
+    BN_Einkaufspreis INT,
+    Einkaufspreis DOUBLE PRECISION,
+    Währung INT,
+    EK_Faktor DOUBLE PRECISION,
+    Aktiv INT,
+    Wareneinkaufskontogruppe INT,
+    Garantiepreis DOUBLE PRECISION,
+    Preiscode INT,
+    Batchnummer INT,
+    ESTVERW INT,
+    CENR INT,
+    Katalog TEXT,
+    TextKennung TEXT,
+    TextNummer INT,
+    Gelöscht INT,
+    Einstandspreis DOUBLE PRECISION,
+    Internetartikel INT,
+    EinzelstueckVerwaltung INT,
+    Biersteuer DOUBLE PRECISION,
+    Artikelcode TEXT,
+    WichtigeBemerkung INT,
+    Statistik INT,
+    Litermenge DOUBLE PRECISION,
+    Bemerkung TEXT
+);
+CREATE TABLE IF NOT EXISTS $ARTIKELZUSATZDATEN$ (
+    Artikelnummer TEXT,
+    Gewicht DOUBLE PRECISION,
+    Mindestbestand DOUBLE PRECISION,
+    Höchstbestand DOUBLE PRECISION,
+    Bestellrhytmus INT,
+    EAN_Nummer TEXT,
+    Tarifnummer TEXT,
+    Kalkulatinszeit DOUBLE PRECISION,
+    VAR_Kosten DOUBLE PRECISION,
+    Vollkosten DOUBLE PRECISION,
+    Nettopreis DOUBLE PRECISION,
+    Materialzusammensetzung1 TEXT,
+    Materialzusammensetzung2 TEXT,
+    Breite DOUBLE PRECISION,
+    Ursprung TEXT,
+    TextcaAndrucken INT,
+    Gewichteinheit INT,
+    Gewichtmengeneinheit INT,
+    Bonus INT,
+    Materialart INT,
+    Oberflaeche INT,
+    Abriebgruppe INT,
+    Frostbestaendig INT,
+    GiftKlasse TEXT,
+    StueckProME DOUBLE PRECISION,
+    Stueckmengeneinheit INT,
+    HogastWarengruppe INT
+);
+CREATE TABLE IF NOT EXISTS $ARTIKELBATCHNUMMERN$ (
+    Artikelnummer TEXT,
+    Batchnummer INT,
+    MatchCode TEXT,
+    Bezeichnung TEXT,
+    ErstelltAm TIMESTAMP
+);
+CREATE TABLE IF NOT EXISTS $ARTIKELSTAFFELPREISE$ (
+    Artikelnummer TEXT,
+    Ab_Menge1 DOUBLE PRECISION,
+    Preis1 DOUBLE PRECISION,
+    Ab_Menge2 DOUBLE PRECISION,
+    Preis2 DOUBLE PRECISION,
+    Ab_Menge3 DOUBLE PRECISION,
+    Preis3 DOUBLE PRECISION,
+    Ab_Menge4 DOUBLE PRECISION,
+    Preis4 DOUBLE PRECISION,
+    Ab_Menge5 DOUBLE PRECISION,
+    Preis5 DOUBLE PRECISION,
+    Ab_Menge6 DOUBLE PRECISION,
+    Preis6 DOUBLE PRECISION,
+    Ab_Menge7 DOUBLE PRECISION,
+    Preis7 DOUBLE PRECISION,
+    Ab_Menge8 DOUBLE PRECISION,
+    Preis8 DOUBLE PRECISION,
+    Ab_Menge9 DOUBLE PRECISION,
+    Preis9 DOUBLE PRECISION,
+    Ab_Menge10 DOUBLE PRECISION,
+    Preis10 DOUBLE PRECISION
+);
+CREATE TABLE IF NOT EXISTS $ARTIKELFREMDSPRACHE$ (
+    Artikelnummer TEXT,
+    Sprache INT,
+    Bezeichnung TEXT,
+    Verpackungsmengeeinheit TEXT,
+    Verrechnungsmengeeinheit TEXT
+);
+CREATE TABLE IF NOT EXISTS $EINSTANDSPREISE$ (
+    Artikelnummer TEXT,
+    Lieferantnummer INT,
+    Lieferant_Matchcode TEXT,
+    Lieferant_Artikelnummer TEXT,
+    Lieferant_Bezeichnung TEXT,
+    Produzent TEXT,
+    Einkaufspreis DOUBLE PRECISION,
+    Währung INT,
+    Verrechnungsmenge DOUBLE PRECISION,
+    VerrechnungsmengeEinheit INT,
+    VerrechnungsAMenge DOUBLE PRECISION,
+    Einkaufsfaktor DOUBLE PRECISION,
+    Verkaufsfaktor DOUBLE PRECISION,
+    Lieferant_Einkaufspreis DOUBLE PRECISION,
+    Lieferant_Einstandspreis DOUBLE PRECISION,
+    Lieferant_Bemerkung TEXT,
+    Datum TIMESTAMP,
+    EAN_Nummer TEXT
+);
+CREATE TABLE IF NOT EXISTS $PREISE$ (
+    Artikelnummer TEXT,
+    Preisliste INT,
+    GültikkeitAb TIMESTAMP,
+    Verrechnungsmenge DOUBLE PRECISION,
+    VerrechnungsmengeEinheit INT,
+    Verkaufspreis DOUBLE PRECISION
+);
+CREATE TABLE IF NOT EXISTS $EINKAUFSKONDITIONEN$ (
+    Lieferantnummer INT,
+    Preisliste INT,
+    Warengruppe INT,
+    Artikelnummer TEXT,
+    GültigVon TIMESTAMP,
+    GültigBis TIMESTAMP,
+    Bis_Menge_1 DOUBLE PRECISION,
+    Bis_Menge_2 DOUBLE PRECISION,
+    Bis_Menge_3 DOUBLE PRECISION,
+    Bis_Menge_4 DOUBLE PRECISION,
+    Bis_Menge_5 DOUBLE PRECISION,
+    Rabatt_1 DOUBLE PRECISION,
+    Rabatt_2 DOUBLE PRECISION,
+    Rabatt_3 DOUBLE PRECISION,
+    Rabatt_4 DOUBLE PRECISION,
+    Rabatt_5 DOUBLE PRECISION,
+    Einkaufspreis_1 DOUBLE PRECISION,
+    Einkaufspreis_2 DOUBLE PRECISION,
+    Einkaufspreis_3 DOUBLE PRECISION,
+    Einkaufspreis_4 DOUBLE PRECISION,
+    Einkaufspreis_5 DOUBLE PRECISION
+);
+CREATE TABLE IF NOT EXISTS $VERKAUFSKONDITIONEN$ (
+    Kundenummer INT,
+    Preisliste INT,
+    Warengruppe INT,
+    Artikelnummer TEXT,
+    GültigVon TIMESTAMP,
+    GültigBis TIMESTAMP,
+    Bis_Menge_1 DOUBLE PRECISION,
+    Bis_Menge_2 DOUBLE PRECISION,
+    Bis_Menge_3 DOUBLE PRECISION,
+    Bis_Menge_4 DOUBLE PRECISION,
+    Bis_Menge_5 DOUBLE PRECISION,
+    Rabatt_1 DOUBLE PRECISION,
+    Rabatt_2 DOUBLE PRECISION,
+    Rabatt_3 DOUBLE PRECISION,
+    Rabatt_4 DOUBLE PRECISION,
+    Rabatt_5 DOUBLE PRECISION,
+    Verkaufspreis_1 DOUBLE PRECISION,
+    Verkaufspreis_2 DOUBLE PRECISION,
+    Verkaufspreis_3 DOUBLE PRECISION,
+    Verkaufspreis_4 DOUBLE PRECISION,
+    Verkaufspreis_5 DOUBLE PRECISION
+);
+CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
+    Vertreternummer INT,
+    Kundennummer INT,
+    Preisliste INT,
+    Warengruppe INT,
+    Artikelnummer TEXT,
+    GültigVon TIMESTAMP,
+    GültigBis TIMESTAMP,
+    Bis_Menge_1 DOUBLE PRECISION,
+    Bis_Menge_2 DOUBLE PRECISION,
+    Bis_Menge_3 DOUBLE PRECISION,
+    Bis_Menge_4 DOUBLE PRECISION,
+    Bis_Menge_5 DOUBLE PRECISION,
+    Provision_1 DOUBLE PRECISION,
+    Provision_2 DOUBLE PRECISION,
+    Provision_3 DOUBLE PRECISION,
+    Provision_4 DOUBLE PRECISION,
+    Provision_5 DOUBLE PRECISION
 );
 CREATE TABLE IF NOT EXISTS $KOPFZEILEN$ (
     Kopfzeilenart INT NOT NULL,
@@ -29,18 +357,6 @@ CREATE TABLE IF NOT EXISTS $KOPFZEILEN$ (
     Bezeichnung TEXT NOT NULL DEFAULT '',
     Archiviert INT NOT NULL DEFAULT 0,
     PRIMARY KEY (Kopfzeilenart, Nummer)
-);
-CREATE TABLE IF NOT EXISTS $EINKAUFSKONDITIONEN$ (
-    GültigBis TIMESTAMP
-);
-CREATE TABLE IF NOT EXISTS $VERKAUFSKONDITIONEN$ (
-    GültigBis TIMESTAMP
-);
-CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
-    GültigBis TIMESTAMP
-);
-CREATE TABLE IF NOT EXISTS $KUNDENINFO$ (
-    Rechnungsdatum TIMESTAMP
 );
 CREATE TABLE IF NOT EXISTS $LAGERBEWEGUNGEN$ (
     Datum TIMESTAMP

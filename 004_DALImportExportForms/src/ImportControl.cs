@@ -91,13 +91,17 @@ namespace DAL.ImportExport.Forms
 
 		private void ButtonStart_Click(object sender,EventArgs e)
 		{
-			Import=new Import(Ordner,_FirmenDaten);
+			// One Import while the folder stays, so that the failed lines of every type remain.
+			if(Import==null || Import.Path!=Ordner)
+			{
+				Import=new Import(Ordner,_FirmenDaten);
+				Import.ImportExportItemCount+=delegate(ImportExportItemTyp t,int n){Invoke((MethodInvoker)delegate{((ImportExportInfo)Infos[t]).Reset(n);});};
+				Import.ImportExportStatus+=delegate(ImportExportItemTyp t,bool ok){Invoke((MethodInvoker)delegate{((ImportExportInfo)Infos[t]).Update(ok);});};
+			}
 			Import.KontaktVon=Zahl(TextBoxKontaktVon,0);
 			Import.KontaktBis=Zahl(TextBoxKontaktBis,int.MaxValue);
 			Import.ArtikelVon=Zahl(TextBoxArtikelVon,0);
 			Import.ArtikelBis=Zahl(TextBoxArtikelBis,int.MaxValue);
-			Import.ImportExportItemCount+=delegate(ImportExportItemTyp t,int n){Invoke((MethodInvoker)delegate{((ImportExportInfo)Infos[t]).Reset(n);});};
-			Import.ImportExportStatus+=delegate(ImportExportItemTyp t,bool ok){Invoke((MethodInvoker)delegate{((ImportExportInfo)Infos[t]).Update(ok);});};
 			Cursor=Cursors.WaitCursor;
 			foreach(ImportExportItemTyp ItemTyp in Enum.GetValues(typeof(ImportExportItemTyp)))
 			{
