@@ -34,14 +34,6 @@ namespace DAL.Konstante
             return Lesen("Wert", Kennung, Nummer);
         }
 
-        /// <summary>
-        /// Bezeichnung of the constant; "" when there is none.
-        /// </summary>
-        public string Bezeichnung(string Kennung, int Nummer)
-        {
-            return Lesen("Bezeichnung", Kennung, Nummer);
-        }
-
         private string Lesen(string Spalte, string Kennung, int Nummer)
         {
             SqlCommand cmd = new SqlCommand(_Tabellennamen.ReplaceTablenames("SELECT " + Spalte + " FROM $KONSTANTEN$ WHERE Kennung = @Kennung AND Nummer = @Nummer"), _Database.ServerConnection);
