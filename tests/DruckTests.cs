@@ -61,6 +61,7 @@ namespace GalleLin.Tests
                 for (int i = 0; i < 100 && Text == ""; i++)
                 {
                     Thread.Sleep(100);
+                    if (Directory.Exists(Ordner))
                     foreach (FileInfo f in new DirectoryInfo(Ordner).GetFiles("*.pdf"))
                         if (f.LastWriteTime >= Start && f.Length > 0) Text = PdfText(f.FullName);
                 }
