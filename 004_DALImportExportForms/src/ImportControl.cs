@@ -92,6 +92,7 @@ namespace DAL.ImportExport.Forms
 		private void ButtonStart_Click(object sender,EventArgs e)
 		{
 			// One Import while the folder stays, so that the failed lines of every type remain.
+			string Ordner=this.Ordner;
 			if(Import==null || Import.Path!=Ordner)
 			{
 				Import=new Import(Ordner,_FirmenDaten);
