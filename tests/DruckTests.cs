@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -52,6 +54,17 @@ namespace GalleLin.Tests
 
                 w.Klick("Datei.Seitenansicht");
                 Assert.Equal(2, d.Titel.Count);
+                // The preview's page as printed: the text from 12 % of the width, the footer low.
+                MLReport r = ((ControlPrint)w.Modul).Druckdokument();
+                r.PrintController = new PreviewPrintController();
+                r.Print();
+                Bitmap b = (Bitmap)((PreviewPrintController)r.PrintController).GetPreviewPageInfo()[0].Image;
+                int Links = b.Width, Unten = 0;
+                for (int x = 0; x < b.Width; x += 2)
+                    for (int y = 0; y < b.Height; y += 2)
+                        if (b.GetPixel(x, y).R < 128) { Links = Math.Min(Links, x); Unten = Math.Max(Unten, y); }
+                Assert.InRange(Links * 100 / b.Width, 10, 13);
+                Assert.InRange(Unten * 100 / b.Height, 88, 92);
 
                 string Ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
                 Drucker(w, d, "PDF");

@@ -35,9 +35,13 @@ namespace DAL.Common.Reports
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            // Drawn in points, the bounds given in hundredths of an inch.
-            e.Graphics.PageUnit = GraphicsUnit.Point;
-            RectangleF r = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+            RectangleF r = e.MarginBounds;
+            if (!PrintController.IsPreview)
+            {
+                // Mono's printer surface is in points, the bounds given in hundredths of an inch.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                r = new RectangleF(r.X * 0.72f, r.Y * 0.72f, r.Width * 0.72f, r.Height * 0.72f);
+            }
             using (Font f = new Font(FontFamily.GenericSansSerif, 10F))
             using (Font fett = new Font(FontFamily.GenericSansSerif, 12F, FontStyle.Bold))
             {

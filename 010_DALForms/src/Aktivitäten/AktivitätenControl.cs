@@ -45,12 +45,14 @@ namespace DAL.Aktivitäten.Forms
 
         public void ExternForwardActivity_Click(object sender, EventArgs e)
         {
+            if (ListBoxAktivitäten.Items.Count == 0) InitViewLists();
             if (ListBoxAktivitäten.SelectedIndex < ListBoxAktivitäten.Items.Count - 1)
                 ListBoxAktivitäten.SelectedIndex++;
         }
 
         public void ExternBackwardActivity_Click(object sender, EventArgs e)
         {
+            if (ListBoxAktivitäten.Items.Count == 0) InitViewLists();
             if (ListBoxAktivitäten.SelectedIndex > 0)
                 ListBoxAktivitäten.SelectedIndex--;
         }

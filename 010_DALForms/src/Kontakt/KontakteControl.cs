@@ -53,6 +53,7 @@ namespace DAL.Kontakt.Forms
 
         private void Auswählen(int Nummer)
         {
+            ListBoxAdressen.SelectedIndex = -1;
             foreach (KontakteItemView k in ListBoxAdressen.Items)
             {
                 if (k.Nummer != Nummer) continue;
@@ -65,10 +66,11 @@ namespace DAL.Kontakt.Forms
         {
             KontakteItemView k = ListBoxAdressen.SelectedItem as KontakteItemView;
             if (k != null) _AktivitätenControl.Anzeigen(_FirmenDaten, k);
+            else _AktivitätenControl.ListBoxAktivitäten.Items.Clear();
         }
 
         /// <summary>
-        /// Selects the address of the activity given as sender.
+        /// Selects the address of the activity given as sender; none when it is not listed.
         /// </summary>
         public void AktivitätSelected(object sender, EventArgs e)
         {
