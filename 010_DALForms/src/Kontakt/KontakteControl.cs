@@ -53,13 +53,13 @@ namespace DAL.Kontakt.Forms
 
         private void Auswählen(int Nummer)
         {
-            ListBoxAdressen.SelectedIndex = -1;
             foreach (KontakteItemView k in ListBoxAdressen.Items)
             {
                 if (k.Nummer != Nummer) continue;
                 ListBoxAdressen.SelectedItem = k;
-                break;
+                return;
             }
+            ListBoxAdressen.SelectedIndex = -1;
         }
 
         private void ListBoxAdressen_SelectedIndexChanged(object sender, EventArgs e)
