@@ -58,7 +58,7 @@ namespace GalleLin.Tests
         }
 
         [Fact]
-        public void NeinLässtAllesStehen()
+        public void NeinOderKeinDatumLässtAllesStehen()
         {
             MitDatenbankTools(DialogResult.No, delegate(DBAL.Database db, Control m)
             {
@@ -70,6 +70,16 @@ namespace GalleLin.Tests
                 Sql(db, "INSERT INTO A_ADRESSEN (Nummer, Gelöscht) VALUES (5, 1)");
                 Klick(m, "ButtonAdressenEntfernen_nurGelöschte");
                 Assert.Equal(1L, Wert(db, "SELECT COUNT(*) FROM A_ADRESSEN WHERE Gelöscht = 1"));
+                Klick(m, "ButtonTestFuerNeugierige");
+                Assert.Equal(3L, Wert(db, "SELECT COUNT(*) FROM A_AKTIVITAETEN WHERE Kontakt IS NULL"));
+
+                Sql(db, "UPDATE A_KONSTANTEN SET Wert = '' WHERE Nummer = 10; DELETE FROM A_KONSTANTEN WHERE Nummer <> 10");
+                foreach (string[] k in Knöpfe)
+                {
+                    Klick(m, k[0]);
+                    Assert.Equal("", m.Controls[k[4]].Text);
+                    Assert.Equal(3L, Wert(db, "SELECT COUNT(*) FROM " + k[2]));
+                }
             });
         }
 

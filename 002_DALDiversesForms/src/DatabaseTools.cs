@@ -386,12 +386,16 @@ namespace DAL.Diverses.Forms
         {
             // Konstanten 10 - sollen in der Datenbank gesetzt sein
             LabelAnzeigeAktivitaetenTermindatum.Text = GetKonstantenWert("PROGSCHALTER", 10);
+            if (LabelAnzeigeAktivitaetenTermindatum.Text.Length < 10)
+            {
+                MessageBox.Show("Kein gültiges Löschdatum in PROGSCHALTER 10", "Aktivitäten   L ö s c h d a t u m", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
 
             // The stored value is rebuilt into a SQL date: characters 6-9 become the year, 0-1 the
             // month and 3-4 the day. For example, "03.15.2020" gives "2020-03-15 00:00:00.000". A
-            // value shorter than 10 characters, including "" from a missing constant, makes
-            // Substring throw outside any try block. Each call reads the constant from the
-            // database again.
+            // value shorter than 10 characters, including "" from a missing constant, was turned
+            // away above. Each call reads the constant from the database again.
             string loeschDatum = GetKonstantenWert("PROGSCHALTER", 10).Substring(6, 4) + "-";
             loeschDatum += GetKonstantenWert("PROGSCHALTER", 10).Substring(0, 2) + "-";
             loeschDatum += GetKonstantenWert("PROGSCHALTER", 10).Substring(3, 2) + " 00:00:00.000";
@@ -450,9 +454,14 @@ namespace DAL.Diverses.Forms
         {
             // Konstanten 50 - sollen in der Datenbank gesetzt sein
             LabelAnzeigeEinkaufskonditionenGueltigBis.Text = GetKonstantenWert("PROGSCHALTER", 50);
+            if (LabelAnzeigeEinkaufskonditionenGueltigBis.Text.Length < 10)
+            {
+                MessageBox.Show("Kein gültiges GültigBis Datum in PROGSCHALTER 50", "Einkaufskonditionen   G ü l t i g  b i s", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
 
             // Same layout rule: characters 6-9 are the year, 0-1 the month and 3-4 the day. Fewer
-            // than 10 characters throw before the confirmation appears.
+            // than 10 characters end the purge above, before the confirmation appears.
             string loeschDatum = GetKonstantenWert("PROGSCHALTER", 50).Substring(6, 4) + "-";
             loeschDatum += GetKonstantenWert("PROGSCHALTER", 50).Substring(0, 2) + "-";
             loeschDatum += GetKonstantenWert("PROGSCHALTER", 50).Substring(3, 2) + " 00:00:00.000";
@@ -510,6 +519,11 @@ namespace DAL.Diverses.Forms
         {
             // Konstanten 110 - sollen in der Datenbank gesetzt sein
             LabelAnzeigeKundeninfoLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 110);
+            if (LabelAnzeigeKundeninfoLoeschdatum.Text.Length < 10)
+            {
+                MessageBox.Show("Kein gültiges Löschdatum in PROGSCHALTER 110", "Kundeninfo   L ö s c h d a t u m", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
 
             // The date is rebuilt from fixed positions; see the activities handler for the layout
             // and an example.
@@ -568,9 +582,14 @@ namespace DAL.Diverses.Forms
         {
             // Konstanten 120 - sollen in der Datenbank gesetzt sein
             LabelAnzeigeLagerbewegungenLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 120);
+            if (LabelAnzeigeLagerbewegungenLoeschdatum.Text.Length < 10)
+            {
+                MessageBox.Show("Kein gültiges Löschdatum in PROGSCHALTER 120", "Lagerbewegungen   L ö s c h d a t u m", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
 
-            // The date is rebuilt from fixed positions. A missing constant yields "", and
-            // Substring then throws.
+            // The date is rebuilt from fixed positions. A missing constant yields "", which ends
+            // the purge above.
             string loeschDatum = GetKonstantenWert("PROGSCHALTER", 120).Substring(6, 4) + "-";
             loeschDatum += GetKonstantenWert("PROGSCHALTER", 120).Substring(0, 2) + "-";
             loeschDatum += GetKonstantenWert("PROGSCHALTER", 120).Substring(3, 2) + " 00:00:00.000";
@@ -627,6 +646,11 @@ namespace DAL.Diverses.Forms
         {
             // Konstanten 220 - sollen in der Datenbank gesetzt sein
             LabelAnzeigeVerkaufskonditionenGueltigBis.Text = GetKonstantenWert("PROGSCHALTER", 220);
+            if (LabelAnzeigeVerkaufskonditionenGueltigBis.Text.Length < 10)
+            {
+                MessageBox.Show("Kein gültiges GültigBis Datum in PROGSCHALTER 220", "Verkaufskonditionen   G ü l t i g  b i s", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
 
             // The date is rebuilt from fixed positions (year from 6-9, month from 0-1, day from
             // 3-4).
@@ -688,6 +712,11 @@ namespace DAL.Diverses.Forms
         {
             // Konstanten 222 - sollen in der Datenbank gesetzt sein
             LabelAnzeigeVertreterprovisionenGueltigBis.Text = GetKonstantenWert("PROGSCHALTER", 222);
+            if (LabelAnzeigeVertreterprovisionenGueltigBis.Text.Length < 10)
+            {
+                MessageBox.Show("Kein gültiges GültigBis Datum in PROGSCHALTER 222", "Vertreterprovisionen   G ü l t i g  b i s", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return;
+            }
 
             // The date is rebuilt from fixed positions, the same as in the other date-based
             // purges.
@@ -743,11 +772,19 @@ namespace DAL.Diverses.Forms
         }
 
         /// <summary>
-        /// Deletes activities with a NULL Kontakt. No confirmation box is shown before the delete
-        /// runs.
+        /// Deletes activities with a NULL Kontakt, once the user answers Yes.
         /// </summary>
         private void TestFuerNeugierige_Click(object sender, EventArgs e)
         {
+            DialogResult drEntfernen = MessageBox.Show(
+                "Aktivitäten OHNE Kontakt löschen JA/NEIN",
+                "Für Neugierige",
+                MessageBoxButtons.YesNo,
+                MessageBoxIcon.Warning);
+
+            if (drEntfernen != DialogResult.Yes)
+                return;
+
             //#################################################
             string strCmdText = "DELETE FROM $AKTIVITAETEN$ WHERE Kontakt IS NULL";
             //#################################################
