@@ -128,8 +128,8 @@ namespace GalleLin.Tests
         {
             MitImport(delegate(DBAL.Database db, ImportControl ic, string Ordner, Dialoge d)
             {
-                Importieren(ic, Ordner, ImportExportItemTyp.Artikel, Zeile(ImportExportItemTyp.Artikel, 0, "4713"), Zeile(ImportExportItemTyp.Artikel, 0, "4714", 6, "9"));
-                Assert.Equal("1/1", Zähler(ic, ImportExportItemTyp.Artikel));
+                Importieren(ic, Ordner, ImportExportItemTyp.Artikel, Zeile(ImportExportItemTyp.Artikel, 0, "4713"), Zeile(ImportExportItemTyp.Artikel, 0, "4714", 6, "9"), Zeile(ImportExportItemTyp.Artikel, 0, "47X5"));
+                Assert.Equal("1/2", Zähler(ic, ImportExportItemTyp.Artikel));
                 Importieren(ic, Ordner, ImportExportItemTyp.Adressliste, Zeile(ImportExportItemTyp.Adressliste, 0, "1001"));
                 Importieren(ic, Ordner, ImportExportItemTyp.Preise, Zeile(ImportExportItemTyp.Preise, 0, "9999"));
                 Assert.Equal("Ungültiger Artikel", ((ImportException)((ArrayList)ic.Import.ImportExceptions[ImportExportItemTyp.Preise])[0]).Description);

@@ -426,10 +426,11 @@ namespace DAL.ImportExport
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
 
-			// The article number must be purely numeric for int.Parse. A non-numeric or overlong
-			// value throws a FormatException or OverflowException that the loop does not catch.
+			// The article number must be purely numeric. A blank, non-numeric or overlong value
+			// fails the line with an ImportException, as any other field that does not parse.
 			// The original string, not the parsed value, is stored after zero-padding.
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 			
@@ -537,7 +538,8 @@ namespace DAL.ImportExport
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
 
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
@@ -590,7 +592,8 @@ namespace DAL.ImportExport
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
 
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
@@ -615,7 +618,8 @@ namespace DAL.ImportExport
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
 
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
@@ -658,7 +662,8 @@ namespace DAL.ImportExport
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
 
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
@@ -686,7 +691,8 @@ namespace DAL.ImportExport
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
 
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
@@ -726,7 +732,8 @@ namespace DAL.ImportExport
 		private void Import_ArtikelPreisliste(ImportCommand cmd,ImportLine CurrentImportLine)
 		{
 			string ArtNummer=CurrentImportLine.ReadString(20);
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
@@ -758,7 +765,8 @@ namespace DAL.ImportExport
 			cmd["@Preisliste"]=CurrentImportLine.ReadInteger(4);
 			cmd["@Warengruppe"]=CurrentImportLine.ReadInteger(4);
 			string ArtNummer=CurrentImportLine.ReadString(20);
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 			// Article number zero is allowed through the lower bound, so conditions for a whole
 			// price list or product group with no specific article are still imported. It must
 			// still not exceed ArtikelBis.
@@ -803,7 +811,8 @@ namespace DAL.ImportExport
 			cmd["@Preisliste"]=CurrentImportLine.ReadInteger(4);
 			cmd["@Warengruppe"]=CurrentImportLine.ReadInteger(4);
 			string ArtNummer=CurrentImportLine.ReadString(20);
-			int Nummer=int.Parse(ArtNummer);
+			int Nummer;
+			if(!int.TryParse(ArtNummer,out Nummer)) throw new ImportException(CurrentImportLine,"Ungültige Artikelnummer '"+ArtNummer+"'");
 			// Same rule as for purchase conditions: zero means no specific article and bypasses
 			// the lower bound.
 			if((Nummer!=0 && Nummer<ArtikelVon) || Nummer>ArtikelBis) return;
@@ -814,8 +823,8 @@ namespace DAL.ImportExport
 			// Abgelaufene Verkaufskonditionen nicht importieren
 			DateTime GültigBis = CurrentImportLine.ReadDate();
 			// Conditions whose end date is already past at import time are skipped without error.
-			// The comparison uses local time including the time of day.
-			if (GültigBis < DateTime.Now)
+			// A condition that ends today is still imported.
+			if (GültigBis < DateTime.Today)
 				return;
 			cmd["@GültigBis"]= GültigBis;
 
@@ -962,65 +971,72 @@ namespace DAL.ImportExport
 		{
 			OpenLogFile();
 			StreamWriter swIgnoredRows=new StreamWriter(System.IO.Path.Combine(Path,"log.log"));
-			// The log file is opened at the start of the thread. The line handlers only run after
-			// this.
-			WriteLogMessage("Import von "+ItemTyp.ToString());
-
-			int LineNumber=0;
-			
-			// Each item type gets its own exception list, replacing any list left from a previous
-			// run of the same type.
-			ImportExceptions[ItemTyp]=new ArrayList();
-			int ErrorCount=0;
-
-			// One prepared command is reused for every line of this item type. Its resource name
-			// selects the statement.
-			ImportCommand cmd=new ImportCommand(ImportExportServerConnection,FirmenDaten.Tabellennamen,(string)ResourceNames[ItemTyp]);
-			// The handler is chosen by item type. A type without a registered method gives a null
-			// delegate, which fails on the first line.
-			ImportMethod Method=(ImportMethod)ImportMethods[ItemTyp];
-			// Peek returning -1 means the reader is exhausted, so an empty input only writes the
-			// header and summary.
-			while(sr.Peek()!=-1)
+			try
 			{
-				try
+				// The log file is opened at the start of the thread. The line handlers only run after
+				// this.
+				WriteLogMessage("Import von "+ItemTyp.ToString());
+
+				int LineNumber=0;
+			
+				// Each item type gets its own exception list, replacing any list left from a previous
+				// run of the same type.
+				ImportExceptions[ItemTyp]=new ArrayList();
+				int ErrorCount=0;
+
+				// One prepared command is reused for every line of this item type. Its resource name
+				// selects the statement.
+				ImportCommand cmd=new ImportCommand(ImportExportServerConnection,FirmenDaten.Tabellennamen,(string)ResourceNames[ItemTyp]);
+				// The handler is chosen by item type. A type without a registered method gives a null
+				// delegate, which fails on the first line.
+				ImportMethod Method=(ImportMethod)ImportMethods[ItemTyp];
+				// Peek returning -1 means the reader is exhausted, so an empty input only writes the
+				// header and summary.
+				while(sr.Peek()!=-1)
 				{
-					// Constructing the line consumes one record from the shared reader. The loop
-					// therefore moves forward even when the handler returns early or throws.
-					// LineNumber counts every record read, including skipped ones.
-					ImportLine il=new ImportLine(sr,ItemTyp,FirmenDaten,LineNumber++);
+					try
+					{
+						// Constructing the line consumes one record from the shared reader. The loop
+						// therefore moves forward even when the handler returns early or throws.
+						// LineNumber counts every record read, including skipped ones.
+						ImportLine il=new ImportLine(sr,ItemTyp,FirmenDaten,LineNumber++);
 
-					// Parameters are cleared for each line because handlers set only the names
-					// they reach. An early return, such as the deleted flag, must not leave values
-					// from the previous line behind.
-					cmd.Parameters.Clear();
+						// Parameters are cleared for each line because handlers set only the names
+						// they reach. An early return, such as the deleted flag, must not leave values
+						// from the previous line behind.
+						cmd.Parameters.Clear();
 
-					// A handler returning normally counts as success, even when it skipped the
-					// line because of a range check, the deleted flag or an expiry date.
-					Method(cmd,il);
+						// A handler returning normally counts as success, even when it skipped the
+						// line because of a range check, the deleted flag or an expiry date.
+						Method(cmd,il);
 
-					FireImportExportStatus(ItemTyp,true);
-				}
-				catch(ImportException ie)
-				{
-					// The raw line goes to the main log and the error text goes to the second
-					// writer, so the two files can be matched line by line.
-					swLog.WriteLine(ie.ImportLine.Line);
-					swIgnoredRows.WriteLine(ie.Description);
-					((ArrayList)ImportExceptions[ItemTyp]).Add(ie);
+						FireImportExportStatus(ItemTyp,true);
+					}
+					catch(ImportException ie)
+					{
+						// The raw line goes to the main log and the error text goes to the second
+						// writer, so the two files can be matched line by line.
+						swLog.WriteLine(ie.ImportLine.Line);
+						swIgnoredRows.WriteLine(ie.Description);
+						((ArrayList)ImportExceptions[ItemTyp]).Add(ie);
 					
-					// A failed line still fires a status event, so the progress display advances
-					// by one record either way.
-					FireImportExportStatus(ItemTyp,false);
-					ErrorCount++;
+						// A failed line still fires a status event, so the progress display advances
+						// by one record either way.
+						FireImportExportStatus(ItemTyp,false);
+						ErrorCount++;
+					}
 				}
+				WriteLogMessage(ErrorCount.ToString()+" Fehler beim Importieren von "+ItemTyp.ToString()+" Zeilen.");
 			}
-			WriteLogMessage(ErrorCount.ToString()+" Fehler beim Importieren von "+ItemTyp.ToString()+" Zeilen.");
-			// The reader is closed here, on the import thread, so a caller must not reuse it after
-			// starting the import.
-			sr.Close();
-			swIgnoredRows.Close();
-			CloseLogFile();
+			finally
+			{
+				// The reader is closed here, on the import thread, so a caller must not reuse it
+				// after starting the import; the two logs are closed even when a line fails with
+				// an exception of another kind.
+				sr.Close();
+				swIgnoredRows.Close();
+				CloseLogFile();
+			}
 		}
 		#endregion
 	}
