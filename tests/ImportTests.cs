@@ -153,13 +153,13 @@ namespace GalleLin.Tests
         {
             MitImport(delegate(DBAL.Database db, ImportControl ic, string Ordner, Dialoge d)
             {
-                Importieren(ic, Ordner, ImportExportItemTyp.Artikel, Zeile(ImportExportItemTyp.Artikel, 0, "4714", 6, "9"));
+                Importieren(ic, Ordner, ImportExportItemTyp.Artikel, Zeile(ImportExportItemTyp.Artikel, 0, "4714", 1, @"A\B{C}", 6, "9"));
                 ImportLinesDialog dlg = new ImportLinesDialog(ic.Import, ImportExportItemTyp.Artikel);
                 dlg.Show();
                 int Pos = "Zeile 00000".Length + 20 + 45 + 15 + 15 + 180 + 20;
-                dlg.TextBox.Text = dlg.TextBox.Text.Substring(0, Pos) + "0" + dlg.TextBox.Text.Substring(Pos + 1);
+                dlg.TextBox.Text = "\n" + dlg.TextBox.Text.Substring(0, Pos) + "0" + dlg.TextBox.Text.Substring(Pos + 1);
                 ((Button)dlg.Controls["Panel"].Controls["ButtonImport"]).PerformClick();
-                Assert.Equal(1L, Wert(db, "SELECT COUNT(*) FROM A_ARTIKEL WHERE Artikelnummer = '00000000000000004714'"));
+                Assert.Equal(@"A\B{C}", Wert(db, "SELECT MatchCode FROM A_ARTIKEL WHERE Artikelnummer = '00000000000000004714'"));
                 Assert.Equal("", dlg.TextBox.Text.Trim());
                 dlg.Close();
             });

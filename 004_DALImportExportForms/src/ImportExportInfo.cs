@@ -110,8 +110,9 @@ namespace DAL.ImportExport.Forms
 			set 
 			{
 				// The caption follows the type; an unlisted type gets a placeholder caption and
-				// the check box is disabled so it cannot be selected.
+				// the check box is disabled so it cannot be selected, until a listed type is set.
 				_ImportExportItemTyp = value;
+				CheckBoxImportExport.Enabled = true;
 				switch (_ImportExportItemTyp)
 				{
 					case ImportExportItemTyp.Artikel:							CheckBoxImportExport.Text = "Artikel"; break;

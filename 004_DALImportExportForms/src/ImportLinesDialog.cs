@@ -86,8 +86,8 @@ namespace DAL.ImportExport.Forms
 				foreach(string Value in ImportException.ImportLine.Items)
 				{
 					// Alternating highlights mark field boundaries, which otherwise run together
-					// with no separator.
-					_StreamWriter.Write((Swap ? "\\highlight1 " : "\\highlight2 ") + Value.Replace("\\\\", "\\\\\\\\").Replace("\\n", "\\\\n"));
+					// with no separator. Backslashes and braces are escaped so that they show as text.
+					_StreamWriter.Write((Swap ? "\\highlight1 " : "\\highlight2 ") + Value.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
 					Swap = !Swap;
 				}
 				_StreamWriter.Write("\\par\n"); 
@@ -253,7 +253,8 @@ namespace DAL.ImportExport.Forms
 			StringReader _Stream = new StringReader(TextBox.Text);
 
 			string line;
-			while ((line = _Stream.ReadLine()) != null)_StringBuilder.Append(line.Substring("Zeile xxxxx".Length) + "\n");
+			// A line with nothing after its "Zeile xxxxx" prefix holds no record and is left out.
+			while ((line = _Stream.ReadLine()) != null)if (line.Length > "Zeile xxxxx".Length)_StringBuilder.Append(line.Substring("Zeile xxxxx".Length) + "\n");
 
 			this.Cursor = Cursors.WaitCursor;
 			try
@@ -267,6 +268,7 @@ namespace DAL.ImportExport.Forms
 			}
 			catch(Exception Exception)
 			{
+				this.Cursor = Cursors.Default;
 				MessageBox.Show(null, Exception.Message, "Fehler beim Datenimport", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
