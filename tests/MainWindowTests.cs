@@ -186,7 +186,7 @@ namespace GalleLin.Tests
                     Schalter("DEBUG", "");
                     Assert.Equal("0000U", Sichtbar());
                     Schalter("", "");
-                    Assert.Equal("0000U", Sichtbar());
+                    Assert.Equal("0000", Sichtbar());
                 }
                 Sql(db, "UPDATE BENUTZERROLLEN SET Rolle = 'D' WHERE Firma = 2");
                 using (Dialoge d = new Dialoge())

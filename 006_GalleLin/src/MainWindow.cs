@@ -619,9 +619,18 @@ namespace GalleLin
             FirmaControls FC = _AktuelleControls as FirmaControls;
             DAL.Firmendaten.FirmenDaten fd = FC.FirmenDaten;
 
+            // The overview entries are shown only by the DEBUG switch below; they are hidden first,
+            // so that they do not stay visible for a company without it.
+            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Rechnungsjournal")).Visible = false;
+            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Kundenkonten")).Visible = false;
+            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.OffenePosten")).Visible = false;
+            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Provisionen")).Visible = false;
+            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Lagerbewegungen")).Visible = false;
+            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Inventur")).Visible = false;
+
             // Project switches are matched as substrings. "ILAM" shows all four special entries
-            // and takes precedence over "MOOSBURGER". In these first two branches, entries not set
-            // here keep whatever visibility they had before.
+            // and takes precedence over "MOOSBURGER", which shows only its own. Every branch sets
+            // all four, so changing company hides the entries the new company does not use.
             if(fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("ILAM") != -1)
             {
                 ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung")).Visible = true;
@@ -632,6 +641,9 @@ namespace GalleLin
             else if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("MOOSBURGER") != -1)
             {
                 ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung")).Visible = true;
+                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen")).Visible = false;
+                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei")).Visible = false;
+                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = false;
             }
             else
             {
@@ -678,9 +690,8 @@ namespace GalleLin
                     ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = true;
                 }
 
-                // DEBUG only ever sets the overview entries visible and never hides them again, so
-                // they stay visible after switching to a company without DEBUG. The check is also
-                // reached only when neither ILAM nor MOOSBURGER is set.
+                // DEBUG shows the overview entries hidden above. The check is reached only when
+                // neither ILAM nor MOOSBURGER is set.
                 if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("DEBUG") != -1)
                 {
                     ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Rechnungsjournal")).Visible = true;
