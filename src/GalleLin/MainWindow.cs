@@ -198,7 +198,6 @@ namespace GalleLin
         protected override void InitializeOutlookbar()
         {
             base.InitializeOutlookbar();
-            EventHandler EventHandlerClick = new EventHandler(MenuItem_Click);
 
             // One navigation band is built per company, each holding its own tree filtered by that
             // company's role.
@@ -264,7 +263,7 @@ namespace GalleLin
                     break;
                 case "Ansicht.Aktivitäten":
                     {
-                        MenuItem mi = (MenuItem)base.MainMenuToolBar.FindItem(ID);
+                        MenuItem mi = base.MainMenuToolBar.FindItem(ID);
                         // Ticked means the filter is set to all addresses; unticked narrows the
                         // filter back to the current user.
                         mi.Checked = !mi.Checked;
@@ -274,7 +273,7 @@ namespace GalleLin
                     break;
                 case "Ansicht.Navigationsleiste":
                     {
-                        MenuItem mi = (MenuItem)base.MainMenuToolBar.FindItem(ID);
+                        MenuItem mi = base.MainMenuToolBar.FindItem(ID);
                         mi.Checked = !mi.Checked;
                         // The menu tick and the navigation bar's visibility are toggled together,
                         // so they stay in step.
@@ -611,8 +610,8 @@ namespace GalleLin
         }
         protected override void UpdateMenuBarView(ControlBase CurrentActiveControl)
         {
-            ((MenuItem)base.MainMenuToolBar.FindItem("Datei.Drucken")).Enabled = CurrentActiveControl.Printable;
-            ((MenuItem)base.MainMenuToolBar.FindItem("Datei.Seitenansicht")).Enabled = CurrentActiveControl.Printable;
+            base.MainMenuToolBar.FindItem("Datei.Drucken").Enabled = CurrentActiveControl.Printable;
+            base.MainMenuToolBar.FindItem("Datei.Seitenansicht").Enabled = CurrentActiveControl.Printable;
 
             // Reads the active company; this method must not be called before a company has been
             // chosen.
@@ -621,85 +620,85 @@ namespace GalleLin
 
             // The overview entries are shown only by the DEBUG switch below; they are hidden first,
             // so that they do not stay visible for a company without it.
-            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Rechnungsjournal")).Visible = false;
-            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Kundenkonten")).Visible = false;
-            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.OffenePosten")).Visible = false;
-            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Provisionen")).Visible = false;
-            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Lagerbewegungen")).Visible = false;
-            ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Inventur")).Visible = false;
+            base.MainMenuToolBar.FindItem("Übersicht.Rechnungsjournal").Visible = false;
+            base.MainMenuToolBar.FindItem("Übersicht.Kundenkonten").Visible = false;
+            base.MainMenuToolBar.FindItem("Übersicht.OffenePosten").Visible = false;
+            base.MainMenuToolBar.FindItem("Übersicht.Provisionen").Visible = false;
+            base.MainMenuToolBar.FindItem("Übersicht.Lagerbewegungen").Visible = false;
+            base.MainMenuToolBar.FindItem("Übersicht.Inventur").Visible = false;
 
             // Project switches are matched as substrings. "ILAM" shows all four special entries
             // and takes precedence over "MOOSBURGER", which shows only its own. Every branch sets
             // all four, so changing company hides the entries the new company does not use.
             if(fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("ILAM") != -1)
             {
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung")).Visible = true;
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen")).Visible = true;
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei")).Visible = true;
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = true;
+                base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung").Visible = true;
+                base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen").Visible = true;
+                base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei").Visible = true;
+                base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik").Visible = true;
             }
             else if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("MOOSBURGER") != -1)
             {
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung")).Visible = true;
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen")).Visible = false;
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei")).Visible = false;
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = false;
+                base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung").Visible = true;
+                base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen").Visible = false;
+                base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei").Visible = false;
+                base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik").Visible = false;
             }
             else
             {
-                ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung")).Visible = false;
+                base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung").Visible = false;
                 // Each entry is switched on or off individually here, so changing company
                 // correctly hides entries the new company does not use.
                 if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("CS1504") != -1)
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen")).Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen").Visible = true;
                 }
                 else
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen")).Visible = false;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen").Visible = false;
                 }
 
                 // SCANNER and GETRÄNKE are read from the Textbaustein switch, not from the
                 // Diverses switch.
                 if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Textbaustein).IndexOf("SCANNER") != -1)
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei")).Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei").Visible = true;
                 }
                 else
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei")).Visible = false;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei").Visible = false;
                 }
 
                 //Menüeintrag Coca Cola Statistikdaten exportieren nur sichtbar bei Getränke
                 if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Textbaustein).IndexOf("GETRÄNKE") != -1)
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik").Visible = true;
                 }
                 else
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = false;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik").Visible = false;
                 }
 
                 // Role "D" forces the four special entries visible regardless of the switches
                 // above; this override applies only in this last branch.
                 if (fd.Benutzerrolle == "D")
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik")).Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenImport.MoosburgerExcelVerarbeitung").Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenImport.BarcodeCS1504Einlesen").Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenExport.ScannerArtikeldatei").Visible = true;
+                    base.MainMenuToolBar.FindItem("Diverses.DatenExport.CocaColaStatistik").Visible = true;
                 }
 
                 // DEBUG shows the overview entries hidden above. The check is reached only when
                 // neither ILAM nor MOOSBURGER is set.
                 if (fd.Projektschalter(DAL.Konstante.ProjektschalterID.Diverses).IndexOf("DEBUG") != -1)
                 {
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Rechnungsjournal")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Kundenkonten")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.OffenePosten")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Provisionen")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Lagerbewegungen")).Visible = true;
-                    ((MenuItem)base.MainMenuToolBar.FindItem("Übersicht.Inventur")).Visible = true;
+                    base.MainMenuToolBar.FindItem("Übersicht.Rechnungsjournal").Visible = true;
+                    base.MainMenuToolBar.FindItem("Übersicht.Kundenkonten").Visible = true;
+                    base.MainMenuToolBar.FindItem("Übersicht.OffenePosten").Visible = true;
+                    base.MainMenuToolBar.FindItem("Übersicht.Provisionen").Visible = true;
+                    base.MainMenuToolBar.FindItem("Übersicht.Lagerbewegungen").Visible = true;
+                    base.MainMenuToolBar.FindItem("Übersicht.Inventur").Visible = true;
                 }
             }
         }
@@ -708,9 +707,8 @@ namespace GalleLin
             Control sndr = sender as Control;
             ContextMenu cm = null;
             // Walks up the parent chain until some control carries a context menu; the nearest one
-            // wins, and cm stays null if none is found. The non-short-circuit & is harmless here
-            // because both operands are plain comparisons.
-            while (cm == null & sndr != null)
+            // wins, and cm stays null if none is found.
+            while (cm == null && sndr != null)
             {
                 cm = sndr.ContextMenu;
                 sndr = sndr.Parent;
