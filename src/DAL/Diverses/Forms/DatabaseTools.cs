@@ -6,6 +6,7 @@ using System.Data;
 using System.Resources;
 
 using DAL.Firmendaten;
+using DAL.Konstante;
 using DAL.Stammdaten;
 using DBAL.SQL.Client;
 using DAL.Common.Forms;
@@ -294,7 +295,7 @@ namespace DAL.Diverses.Forms
             string strCmdText = "SELECT Wert FROM $KONSTANTEN$ WHERE Kennung='#KENNUNG#' AND Nummer=#KONSTNR#";
             //#################################################
 
-            strCmdText = strCmdText.Replace("#KENNUNG#", Kennung.ToString().Replace("'", "''"));
+            strCmdText = strCmdText.Replace("#KENNUNG#", Kennung.Replace("'", "''"));
             // Single quotes in Kennung are doubled so the value stays inside its SQL string
             // literal.
             strCmdText = strCmdText.Replace("#KONSTNR#", KonstantenNummer.ToString());
@@ -305,7 +306,7 @@ namespace DAL.Diverses.Forms
                 // $NAME$ placeholders are replaced with the real table names for this company
                 // before execution.
                 cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
+                cmd.Connection = _FirmenDaten.Database.ServerConnection;
                 cmd.CommandTimeout = 300; // s
 
                 IDataReader r = cmd.ExecuteReader();
@@ -353,13 +354,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
-                // The statement is run through ExecuteSQLQuery, and the placeholders are replaced
-                // again here.
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -426,11 +420,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -491,11 +480,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -518,7 +502,7 @@ namespace DAL.Diverses.Forms
         private void KundenInfoPerLoeschdatumLoeschen_Click(object sender, EventArgs e)
         {
             // Konstanten 110 - sollen in der Datenbank gesetzt sein
-            LabelAnzeigeKundeninfoLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 110);
+            LabelAnzeigeKundeninfoLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", (int)ProgrammschalterID.KundeninfoLoeschdatum);
             if (LabelAnzeigeKundeninfoLoeschdatum.Text.Length < 10)
             {
                 MessageBox.Show("Kein gültiges Löschdatum in PROGSCHALTER 110", "Kundeninfo   L ö s c h d a t u m", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
@@ -527,16 +511,16 @@ namespace DAL.Diverses.Forms
 
             // The date is rebuilt from fixed positions; see the activities handler for the layout
             // and an example.
-            string loeschDatum = GetKonstantenWert("PROGSCHALTER", 110).Substring(6, 4) + "-";
-            loeschDatum += GetKonstantenWert("PROGSCHALTER", 110).Substring(0, 2) + "-";
-            loeschDatum += GetKonstantenWert("PROGSCHALTER", 110).Substring(3, 2) + " 00:00:00.000";
+            string loeschDatum = GetKonstantenWert("PROGSCHALTER", (int)ProgrammschalterID.KundeninfoLoeschdatum).Substring(6, 4) + "-";
+            loeschDatum += GetKonstantenWert("PROGSCHALTER", (int)ProgrammschalterID.KundeninfoLoeschdatum).Substring(0, 2) + "-";
+            loeschDatum += GetKonstantenWert("PROGSCHALTER", (int)ProgrammschalterID.KundeninfoLoeschdatum).Substring(3, 2) + " 00:00:00.000";
 
             const string messageHeader = "Kundeninfo   L ö s c h d a t u m";
             //**********************************************************************************************
             DialogResult drEntfernen = MessageBox.Show(
 
                 "Eingetragenes Löschdatum in PROGSCHALTER 110" + "\n\n" +
-                GetKonstantenWert("PROGSCHALTER", 110) + "\n\n" +
+                GetKonstantenWert("PROGSCHALTER", (int)ProgrammschalterID.KundeninfoLoeschdatum) + "\n\n" +
 
                 "durchführen JA/NEIN",
 
@@ -555,11 +539,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -618,11 +597,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -684,11 +658,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -750,11 +719,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
@@ -791,11 +755,6 @@ namespace DAL.Diverses.Forms
 
             try
             {
-                SqlCommand cmd = new SqlCommand();
-                cmd.CommandText = _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText);
-                cmd.Connection = (IDbConnection)_FirmenDaten.Database.ServerConnection;
-                cmd.CommandTimeout = 300; // s
-
                 _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(
                     _FirmenDaten.Tabellennamen.ReplaceTablenames(strCmdText));
 
