@@ -63,7 +63,7 @@ namespace DAL.ImportExport
 			}		
 		}
 
-		#region Methodenim_ort
+		#region Importmethoden
 		
 		#region Konstante
 
@@ -298,7 +298,7 @@ namespace DAL.ImportExport
 			cmd["@Preisliste"]=CurrentImportLine.ReadInteger(4);
 			cmd["@Warengruppe"]=CurrentImportLine.ReadInteger(4);
 			// The article reference is zero-padded to match the stored article key.
-			cmd["@Artikelnummer"]=CurrentImportLine.ReadString(20).PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=CurrentImportLine.ReadString(20).PadLeft(20,'0');
 			cmd["@GültigVon"]=CurrentImportLine.ReadDate();
 			cmd["@GültigBis"]=CurrentImportLine.ReadDate();
 			// These are five quantity tiers read with 11 digits and 3 decimals, and five
@@ -395,14 +395,12 @@ namespace DAL.ImportExport
 			cmd["@Lieferscheinnummer"]=CurrentImportLine.ReadInteger(8);
 			cmd["@Positionsnummer"]=CurrentImportLine.ReadInteger(4);
 			// Zero-padded to match the 20-character article key.
-			cmd["@Artikelnummer"]=CurrentImportLine.ReadString(20).PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=CurrentImportLine.ReadString(20).PadLeft(20,'0');
 			cmd["@Garantie"]=CurrentImportLine.ReadBool();
 			cmd["@Konditionenrabatt"]=CurrentImportLine.ReadDouble(5,2);
 			cmd["@Sonderrabatt"]=CurrentImportLine.ReadDouble(5,2);
-			int Auftragsart=CurrentImportLine.ReadInteger(4);
-			cmd["@Auftragsart"]=Auftragsart;
-			int Rechnungsart=CurrentImportLine.ReadInteger(4);
-			cmd["@Rechnungsart"]=Rechnungsart;
+			cmd["@Auftragsart"]=CurrentImportLine.ReadInteger(4);
+			cmd["@Rechnungsart"]=CurrentImportLine.ReadInteger(4);
 			string BezeichnungLang=CurrentImportLine.ReadString(4000);
 			// The 4000-character description wins when it is not empty. Otherwise the
 			// 200-character field is used.
@@ -439,7 +437,7 @@ namespace DAL.ImportExport
 			// Articles are keyed as 20-character strings padded with leading zeros. Example:
 			// "4711" becomes sixteen zeros followed by 4711. All other article references use the
 			// same padding so the keys match.
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@MatchCode"]=CurrentImportLine.ReadString(45);
 			cmd["@Teilenummer"]=CurrentImportLine.ReadString(15);
 			cmd["@Siehenummer"]=CurrentImportLine.ReadString(15);
@@ -543,7 +541,7 @@ namespace DAL.ImportExport
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@Gewicht"]=CurrentImportLine.ReadDouble(7,2);
 			cmd["@Mindestbestand"]=CurrentImportLine.ReadDouble(11,2);
 			cmd["@Höchstbestand"]=CurrentImportLine.ReadDouble(11,2);
@@ -597,7 +595,7 @@ namespace DAL.ImportExport
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@Batchnummer"]=CurrentImportLine.ReadInteger(10);
 			cmd["@MatchCode"]=CurrentImportLine.ReadString(45);
 			cmd["@Bezeichnung"]=CurrentImportLine.ReadString(4,45);
@@ -623,7 +621,7 @@ namespace DAL.ImportExport
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			// There are ten price tiers, each a threshold quantity followed by its price. Read
 			// order alternates between the two.
 			cmd["@Ab_Menge1"]=CurrentImportLine.ReadDouble(11,3);
@@ -656,7 +654,7 @@ namespace DAL.ImportExport
 		}
 
 		#endregion
-		#region Artikelfremsprache
+		#region Artikelfremdsprache
 
 		private void Import_Artikelfremdsprache(ImportCommand cmd,ImportLine CurrentImportLine)
 		{
@@ -667,7 +665,7 @@ namespace DAL.ImportExport
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@Sprache"]=CurrentImportLine.ReadInteger(4);
 			cmd["@Bezeichnung"]=CurrentImportLine.ReadString(4,45);
 			// The two unit fields are read as 4-character strings here, while the article record
@@ -696,7 +694,7 @@ namespace DAL.ImportExport
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@Lieferantnummer"]=CurrentImportLine.ReadInteger(8);
 			cmd["@Lieferant_Matchcode"]=CurrentImportLine.ReadString(45);
 			cmd["@Lieferant_Artikelnummer"]=CurrentImportLine.ReadString(20);
@@ -737,7 +735,7 @@ namespace DAL.ImportExport
 		
 			if(Nummer<ArtikelVon || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@Preisliste"]=CurrentImportLine.ReadInteger(4);
 			cmd["@GültikkeitAb"]=CurrentImportLine.ReadDate();
 			cmd["@Verrechnungsmenge"]=CurrentImportLine.ReadDouble(8,3);
@@ -772,7 +770,7 @@ namespace DAL.ImportExport
 			// still not exceed ArtikelBis.
 			if((Nummer!=0 && Nummer<ArtikelVon) || Nummer>ArtikelBis) return;
 
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@GültigVon"]=CurrentImportLine.ReadDate();
 			cmd["@GültigBis"]=CurrentImportLine.ReadDate();
 			cmd["@Bis_Menge_1"]=CurrentImportLine.ReadDouble(11,3);
@@ -817,7 +815,7 @@ namespace DAL.ImportExport
 			// the lower bound.
 			if((Nummer!=0 && Nummer<ArtikelVon) || Nummer>ArtikelBis) return;
 			
-			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,Convert.ToChar("0"));
+			cmd["@Artikelnummer"]=ArtNummer.PadLeft(20,'0');
 			cmd["@GültigVon"]=CurrentImportLine.ReadDate();
 
 			// Abgelaufene Verkaufskonditionen nicht importieren
