@@ -63,8 +63,6 @@ namespace DAL.ImportExport.Forms
 
 		private void UpdateTextBox()
 		{
-			int Count = 0;
-
 			Stream Stream = new MemoryStream();
 			StreamWriter _StreamWriter = new StreamWriter(Stream, System.Text.Encoding.Default); 
 			// The RTF header sets colour 1 light green, 2 light blue and 3 light red, used to
@@ -91,7 +89,6 @@ namespace DAL.ImportExport.Forms
 					Swap = !Swap;
 				}
 				_StreamWriter.Write("\\par\n"); 
-				Count ++;
 			}
 
 			_StreamWriter.Write("}");
