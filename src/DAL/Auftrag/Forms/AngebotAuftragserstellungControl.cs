@@ -25,10 +25,8 @@ namespace DAL.Auftrag.Forms
             // returns before touching _FirmenDaten or the base lists.
             if (DesignMode)
                 return;
-            KontakteItemView kiv = KontakteItemView.KeineAdresse;
-            // Quote headers are listed without address details; the false argument is passed
-            // unchanged.
-            Kopfzeilen = _FirmenDaten.AngebotViewList(kiv, false);
+            // KeineAdresse lists the quotes of every customer; false leaves out the archived ones.
+            Kopfzeilen = _FirmenDaten.AngebotViewList(KontakteItemView.KeineAdresse, false);
             base.InitViewLists();
         }
         private void InitializeComponent()
